@@ -1,0 +1,11 @@
+namespace HDTDamageCalc
+{
+    /// <summary>
+    /// Has no members.
+    /// </summary>
+    public class DmgCards
+    {
+
+    }
+
+}
