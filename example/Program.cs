@@ -24,9 +24,10 @@ namespace Example
                 GAME_TAG.RESOURCES, 7, GAME_TAG.RESOURCES_USED, 3);
             Add(game, 2, new Entity { IsOpponent = true }, GAME_TAG.CONTROLLER, 2, GAME_TAG.HERO_ENTITY, 4,
                 GAME_TAG.RESOURCES, 6);
-            Add(game, 3, new Entity { IsInPlay = true }, GAME_TAG.CONTROLLER, 1, GAME_TAG.DAMAGE, 4);
-            Add(game, 4, new Entity { IsInPlay = true }, GAME_TAG.CONTROLLER, 2, GAME_TAG.DAMAGE, 12,
-                GAME_TAG.ARMOR, 5);
+            Add(game, 3, new Entity { IsInPlay = true }, GAME_TAG.CONTROLLER, 1, GAME_TAG.HEALTH, 30,
+                GAME_TAG.DAMAGE, 4);
+            Add(game, 4, new Entity { IsInPlay = true }, GAME_TAG.CONTROLLER, 2, GAME_TAG.HEALTH, 30,
+                GAME_TAG.DAMAGE, 12, GAME_TAG.ARMOR, 5);
             for (int id = 5; id <= 7; id++)
             {
                 var minion = new Entity { IsMinion = true, IsInPlay = true, LocalizedName = "Minion " + id };

@@ -66,12 +66,12 @@ namespace HDTDamageCalc
         public int calcHealthArmor(Entity ent)
         {
             int playerHealth = 0;
-            // Assumes a 30 health maximum; heroes with other maximums are misreported.
-            int maxHealth = 30;
+            // HEALTH holds the hero's maximum, DAMAGE what it has lost.
+            int maxHealth = ent.GetTag(GAME_TAG.HEALTH);
             int damageTaken = ent.GetTag(GAME_TAG.DAMAGE);
             int armor = ent.GetTag(GAME_TAG.ARMOR);
 
-            // Example: 12 damage taken and 5 armour gives 30-12+5 = 23.
+            // Example: 30 health, 12 damage taken and 5 armour gives 30-12+5 = 23.
             playerHealth = maxHealth - damageTaken + armor;
 
             return playerHealth;
@@ -80,7 +80,7 @@ namespace HDTDamageCalc
         public int calcHealth(Entity ent)
         {
             int playerHealth = 0;
-            int maxHealth = 30;
+            int maxHealth = ent.GetTag(GAME_TAG.HEALTH);
             int damageTaken = ent.GetTag(GAME_TAG.DAMAGE);
             playerHealth = maxHealth - damageTaken;
             return playerHealth;

@@ -48,14 +48,14 @@ namespace HDTDamageCalc
         /// </summary>
         private static Entity[] Entities => Helper.DeepClone(Core.Game.Entities).Values.ToArray();
         /// <summary>
-        /// First throws if no entity matches; the null-conditional only covers a null array.
+        /// Null if no entity matches yet, which NewGame checks before reading the ids.
         /// </summary>
-        private static Entity PlayerEntity => Entities?.First(x => x.IsPlayer);
+        private static Entity PlayerEntity => Entities?.FirstOrDefault(x => x.IsPlayer);
         /// <summary>
         /// Hero lookup depends on _playerHeroEntityId, which NewGame sets; before that it is zero.
         /// </summary>
         private static Entity PlayerHeroEntity => Entities?.First(x => x.GetTag(GAME_TAG.ENTITY_ID).Equals(_playerHeroEntityId));
-        private static Entity OpponentEntity => Entities?.First(x => x.IsOpponent);
+        private static Entity OpponentEntity => Entities?.FirstOrDefault(x => x.IsOpponent);
         private static Entity OpponentHeroEntity => Entities?.First(x => x.GetTag(GAME_TAG.ENTITY_ID).Equals(_opponentHeroEntityId));
         /// <summary>
         /// Controller filtering compares against _player; while it is null, no entity matches and
@@ -71,6 +71,8 @@ namespace HDTDamageCalc
 
         private static void UpdateData()
         {
+            // Nothing to show until NewGame has found the players.
+            if (!_player.HasValue) return;
             _playerHealth = boardstate.calcHealthArmor(PlayerHeroEntity);
             _opponentHealth = boardstate.calcHealthArmor(OpponentHeroEntity);
 
@@ -140,11 +142,9 @@ namespace HDTDamageCalc
             // Cleared first so a failed lookup leaves the plugin in its not-yet-started state.
             _player = null;
 
-            if (PlayerEntity != null)
+            if (PlayerEntity != null && OpponentEntity != null)
             {
                 _player = PlayerEntity.GetTag(GAME_TAG.CONTROLLER);
-                // Assumes an opponent entity exists whenever the player entity does; First throws
-                // otherwise.
                 _opponent = OpponentEntity.GetTag(GAME_TAG.CONTROLLER);
                 _playerHeroEntityId = PlayerEntity.GetTag(GAME_TAG.HERO_ENTITY);
                 _opponentHeroEntityId = OpponentEntity.GetTag(GAME_TAG.HERO_ENTITY);

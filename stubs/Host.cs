@@ -81,6 +81,7 @@ namespace Hearthstone_Deck_Tracker.Enums
         CONTROLLER,
         HERO_ENTITY,
         ATK,
+        HEALTH,
         DAMAGE,
         ARMOR,
         RESOURCES,

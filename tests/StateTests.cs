@@ -22,6 +22,7 @@ namespace HDTDamageCalc.Tests
         public void OpponentHealthCountsDamageAndArmour()
         {
             var hero = new Entity();
+            hero.SetTag(GAME_TAG.HEALTH, 30);
             hero.SetTag(GAME_TAG.DAMAGE, 12);
             hero.SetTag(GAME_TAG.ARMOR, 5);
             Assert.Equal(23, board.calcHealthArmor(hero));
