@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using Hearthstone_Deck_Tracker;
 using Hearthstone_Deck_Tracker.API;
 using Hearthstone_Deck_Tracker.Enums;
@@ -24,11 +25,11 @@ namespace HDTDamageCalc
         /// Joins localized names with a trailing space after each; an empty sequence gives an empty
         /// string.
         /// </summary>
-        public string minionsInHand(System.Collections.Generic.IEnumerable<Hearthstone_Deck_Tracker.Hearthstone.Entities.Entity> minions)
+        public string minionsInHand(IEnumerable<Entity> minions)
         {
             string result = "";
 
-            foreach (Hearthstone_Deck_Tracker.Hearthstone.Entities.Entity minion in minions)
+            foreach (Entity minion in minions)
             {
                 result += minion.LocalizedName + " ";
             }
@@ -38,11 +39,11 @@ namespace HDTDamageCalc
         /// <summary>
         /// Same joining rule as minionsInHand, applied to weapon entities.
         /// </summary>
-        public string weaponsInHand(System.Collections.Generic.IEnumerable<Hearthstone_Deck_Tracker.Hearthstone.Entities.Entity> weapons)
+        public string weaponsInHand(IEnumerable<Entity> weapons)
         {
             string result = "";
 
-            foreach (Hearthstone_Deck_Tracker.Hearthstone.Entities.Entity weapon in weapons)
+            foreach (Entity weapon in weapons)
             {
                 result += weapon.LocalizedName + " ";
             }
@@ -52,11 +53,11 @@ namespace HDTDamageCalc
         /// <summary>
         /// Same joining rule; callers pass everything in hand that is neither minion nor weapon.
         /// </summary>
-        public string spellsInHand(System.Collections.Generic.IEnumerable<Hearthstone_Deck_Tracker.Hearthstone.Entities.Entity> spells)
+        public string spellsInHand(IEnumerable<Entity> spells)
         {
             string result = "";
 
-            foreach (Hearthstone_Deck_Tracker.Hearthstone.Entities.Entity spell in spells)
+            foreach (Entity spell in spells)
             {
                 result += spell.LocalizedName + " ";
             }
