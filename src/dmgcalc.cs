@@ -35,7 +35,7 @@ namespace HDTDamageCalc
         private static int? _player, _opponent;
         private static int _playerHeroEntityId, _opponentHeroEntityId, _playerHealth, _opponentHealth,
             _playerCurrentMana, _opponentCurrentMana, _playerMaxMana, _opponentMaxMana, _playerHandSize, _opponentHandSize,
-            _playerBoardSize, _opponentBoardSize, _playerBoardDamage, _curretCardDmg, _withRoar, _withFoN, _withCombo;
+            _playerBoardSize, _opponentBoardSize, _playerBoardDamage, _currentCardDmg, _withRoar, _withFoN, _withCombo;
 
 
         private static string _playerMinionsHand, _playerWeaponsHand, _playerSpellsHand;
